@@ -11,11 +11,12 @@ namespace Flavours.SensorsUsagePrototype
 {
     public sealed partial class GeoLocationTest : Flavours.SensorsUsagePrototype.Common.LayoutAwarePage
     {
-        Geolocator _geolocator;
+        Geolocator _geolocator = new Geolocator();
 
         public GeoLocationTest()
         {
             this.InitializeComponent();
+            this.Loaded += GeoLocationTest_Loaded;
         }
 
         private void GeoLocationTest_Loaded(object sender, RoutedEventArgs e)
